@@ -1,0 +1,20 @@
+using UnityEngine;
+using Xunit;
+
+public class MenuTests : Scene
+{
+	[Fact]
+	public void MenuAsksItsAdAndItsButtonsOpenTheirScenes()
+	{
+		Load("menu", typeof(menu));
+		Assert.Contains("ad for the menu page", Printed);
+		Tap("newStart");
+		Assert.Equal("levelselectionpage", Application.loadedLevelName);
+		Tap("SettingsBtn");
+		Assert.Equal("settingsnew", Application.loadedLevelName);
+		Tap("storebtn");
+		Assert.Equal("Store", Application.loadedLevelName);
+		Tap("moregames");
+		Assert.Contains("more-games page asked for", Printed);
+	}
+}
