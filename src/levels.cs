@@ -6,7 +6,7 @@ public class levels : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		
+		levelcompletecheck1 = PlayerPrefs.GetInt(gameEnum.LevelsUnlocked);
 		
 	}
 	

@@ -18,3 +18,19 @@ public class MenuTests : Scene
 		Assert.Contains("more-games page asked for", Printed);
 	}
 }
+
+public class LevelSelectTests : Scene
+{
+	[Fact]
+	public void LevelOpensOnceUnlockedAndNotBefore()
+	{
+		PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, 4);
+		Load("levelselectionpage", typeof(levels));
+		Tap("LEVEL 5");
+		Assert.Equal("levelselectionpage", Application.loadedLevelName);
+		Tap("LEVEL 4");
+		Assert.Equal("LEVEL4", Application.loadedLevelName);
+		Tap("LEVEL 1");
+		Assert.Equal("LEVEL1", Application.loadedLevelName);
+	}
+}
