@@ -24,6 +24,7 @@ public class smooth : MonoBehaviour {
 
 	void  Start (){
 		camviewvalue=1;
+		countDownSeconds=selectlevel.kkmaxtime;
 		ResetTimer();
 		StartCoroutine(wait(5));
 	}

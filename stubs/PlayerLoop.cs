@@ -32,7 +32,7 @@ namespace UnityEngine
 			{
 				MonoBehaviour script = new GameObject(type.Name).AddComponent(type);
 				// the public fields that the scene would fill get blank objects
-				foreach (FieldInfo field in type.GetFields(BindingFlags.Public | BindingFlags.Instance))
+				foreach (FieldInfo field in type.GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
 				{
 					if (field.FieldType == typeof(Texture2D))
 						field.SetValue(script, new Texture2D(128, 64) { name = field.Name });
