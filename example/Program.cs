@@ -1,7 +1,7 @@
 // The host's part, as Unity plays it: loads a scene holding scripts of src/, each on an object of
 // its own name, sets and prints static values, taps, holds keys and runs on; at a LoadLevel the
-// scene is gone and only static values are printed; last, it prints the labels of the last frame
-// and the PlayerPrefs, and saves them.
+// scene is gone and only static values are printed; else it runs on 0.1 s for the last answers.
+// Last, it prints the objects, the labels of the last frame and the PlayerPrefs, and saves them.
 using System;
 using System.Globalization;
 using System.IO;
@@ -44,6 +44,9 @@ class Program
 			else
 				return Fail(step);
 		}
+		if (!Application.isLoadingLevel)
+			PlayerLoop.Run(0.1f);
+		Console.WriteLine("-- objects: " + string.Join(", ", PlayerLoop.objects.Select(o => o.activeInHierarchy ? o.name : o.name + " (hidden)")));
 		Console.WriteLine("-- last frame drew --");
 		foreach (var d in PlayerLoop.drawn)
 			Console.WriteLine((d.button ? "button: " : "label: ") + d.text.Trim());

@@ -165,15 +165,15 @@ public class Store : MonoBehaviour {
 	void checkLocks()
 	{
 		//single buttons
-		if(PlayerPrefs.GetString(gameEnum.NoAds)== "true" && lockTex1)
+		if(PlayerPrefs.GetString(gameEnum.NoAds)== "true" && lockTex2)
 		{
-			lockTex1.gameObject.SetActive(false);
+			lockTex2.gameObject.SetActive(false);
 		}
 		
 		if( PlayerPrefs.GetString(gameEnum.Truck2UnLocked)== "true" && PlayerPrefs.GetString(gameEnum.Truck3UnLocked)== "true" && PlayerPrefs.GetString(gameEnum.Truck4UnLocked)== "true" && 
-		   PlayerPrefs.GetString(gameEnum.Truck5UnLocked)== "true" && PlayerPrefs.GetString(gameEnum.Truck6UnLocked)== "true" && PlayerPrefs.GetString(gameEnum.Truck7UnLocked)== "true" && lockTex2)
+		   PlayerPrefs.GetString(gameEnum.Truck5UnLocked)== "true" && PlayerPrefs.GetString(gameEnum.Truck6UnLocked)== "true" && PlayerPrefs.GetString(gameEnum.Truck7UnLocked)== "true" && lockTex1)
 		{
-			lockTex2.gameObject.SetActive(false);
+			lockTex1.gameObject.SetActive(false);
 		}
 		
 		if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 15 && PlayerPrefs.GetString(gameEnum.Truck2UnLocked)== "true" && PlayerPrefs.GetString(gameEnum.Truck3UnLocked)== "true" && PlayerPrefs.GetString(gameEnum.Truck4UnLocked)== "true" && 
@@ -240,7 +240,7 @@ public class Store : MonoBehaviour {
 		if(purchase.productId == "com.obrono.hillclimbtransport.noads")
 		{
 			PlayerPrefs.SetString(gameEnum.NoAds,"true");
-			lockTex1.gameObject.SetActive(false);
+			lockTex2.gameObject.SetActive(false);
 		}
 		if(purchase.productId == "com.obrono.hillclimbtransport.unlockalltrucks")
 		{
@@ -250,7 +250,7 @@ public class Store : MonoBehaviour {
 			PlayerPrefs.SetString(gameEnum.Truck5UnLocked,"true");
 			PlayerPrefs.SetString(gameEnum.Truck6UnLocked,"true");
 			PlayerPrefs.SetString(gameEnum.Truck7UnLocked,"true");
-			lockTex2.gameObject.SetActive(false);
+			lockTex1.gameObject.SetActive(false);
 			print("kk 444unlocking all from store");
 		}
 		if(purchase.productId == "com.obrono.hillclimbtransport.unlockalltrucksandlevels")
