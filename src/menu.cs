@@ -83,6 +83,7 @@ public class menu : MonoBehaviour
 		iTween.MoveTo(storebtn.gameObject, iTween.Hash("x", _storebtnPos.x, "y", _storebtnPos.y,"time", 0.3,"delay", 2.2));
 		iTween.MoveTo(google.gameObject, iTween.Hash("x", _googlePos.x, "y", _googlePos.y,"time", 0.5,"delay", 2));
 		
+		GPGManager.authenticationSucceededEvent += authenticationSucceededEvent;
 		checklogin();
 	}
 	void callingadd()
@@ -90,6 +91,7 @@ public class menu : MonoBehaviour
 	}
 	void OnDisable()
 	{
+		GPGManager.authenticationSucceededEvent -= authenticationSucceededEvent;
 	}
 	void checklogin()
 	{
@@ -99,6 +101,7 @@ public class menu : MonoBehaviour
 		Debug.Log ("authenticationSucceededEvent: " + param);
 		
 		google.guiTexture.texture=GsignedIn;
+		GSConfig.isSignG = true;
 		checklogin();
 	
 	}
@@ -149,6 +152,7 @@ public class menu : MonoBehaviour
 		}
 		if(google.GetScreenRect().Contains(position))
 		{
+			PlayGameServices.authenticate();
 		}
 		if(moregames.GetScreenRect().Contains(position))
 		{
