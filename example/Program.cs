@@ -16,8 +16,7 @@ class Program
 	static int Main(string[] args)
 	{
 		Type[] types = typeof(menu).Assembly.GetTypes();
-		Type[] scripts = args.Skip(1).TakeWhile(delegate (string a) { return types.Any(t => t.Name == a && t.IsSubclassOf(typeof(MonoBehaviour))); })
-			.Select(a => types.First(t => t.Name == a)).ToArray();
+		Type[] scripts = args.Skip(1).Select(a => types.FirstOrDefault(t => t.Name == a && t.IsSubclassOf(typeof(MonoBehaviour)))).TakeWhile(t => t != null).ToArray();
 		string[] steps = args.Skip(1 + scripts.Length).ToArray();
 		if (scripts.Length == 0)
 			return Fail(args.Length > 1 ? args[1] : "");
@@ -59,7 +58,7 @@ class Program
 
 	static int Fail(string step)
 	{
-		Console.Error.WriteLine("cannot do '" + step + "': no such script, object, button, key or static member here\n" + usage);
+		Console.Error.WriteLine("cannot do '" + step + "': no such script, object, button, key or static member here, or a value of the wrong kind\n" + usage);
 		return 2;
 	}
 
@@ -79,7 +78,7 @@ class Program
 			{
 				field.SetValue(null, Convert.ChangeType(value, field.FieldType, CultureInfo.InvariantCulture));
 			}
-			catch (FormatException)
+			catch (SystemException)
 			{
 				return false;
 			}

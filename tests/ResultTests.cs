@@ -11,6 +11,16 @@ public class ResultTests : Scene
 		selectlevel.goodscount = goods;
 	}
 
+	void HomeMoreGamesAndShare()
+	{
+		Tap("home");
+		Assert.Equal("menu", Application.loadedLevelName);
+		Tap("mgames");
+		Tap("fbshare");
+		Assert.Contains("more-games page asked for", Printed);
+		Assert.Contains("Facebook share", Printed);
+	}
+
 	[Fact]
 	public void LevelCompleteRatesSavesUnlocksReportsAndLeadsOn()
 	{
@@ -40,12 +50,7 @@ public class ResultTests : Scene
 		Assert.Equal(4, selectlevel.kkcurrentlevel);
 		Assert.Equal(selectlevel.maxgoods[3], selectlevel.goodscount);
 		Assert.Equal(selectlevel.kkmaxtimearr[3], selectlevel.kkmaxtime);
-		Tap("home");
-		Assert.Equal("menu", Application.loadedLevelName);
-		Tap("mgames");
-		Tap("fbshare");
-		Assert.Contains("more-games page asked for", Printed);
-		Assert.Contains("Facebook share", Printed);
+		HomeMoreGamesAndShare();
 	}
 
 	[Theory]
@@ -78,12 +83,7 @@ public class ResultTests : Scene
 		Assert.Contains("ad for the level complete page", Printed);
 		Tap("retry");
 		Assert.Equal("Loading", Application.loadedLevelName);
-		Tap("home");
-		Assert.Equal("menu", Application.loadedLevelName);
-		Tap("mgames");
-		Tap("fbshare");
-		Assert.Contains("more-games page asked for", Printed);
-		Assert.Contains("Facebook share", Printed);
+		HomeMoreGamesAndShare();
 	}
 
 	[Fact]
