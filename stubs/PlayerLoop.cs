@@ -35,7 +35,7 @@ namespace UnityEngine
 				foreach (FieldInfo field in type.GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
 				{
 					if (field.FieldType == typeof(Texture2D))
-						field.SetValue(script, new Texture2D(128, 64) { name = field.Name });
+						field.SetValue(script, new Texture2D { name = field.Name });
 					else if (field.FieldType == typeof(GameObject))
 						field.SetValue(script, new GameObject(field.Name));
 					else if (field.FieldType == typeof(GUITexture))

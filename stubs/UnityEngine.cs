@@ -87,7 +87,7 @@ namespace UnityEngine
 
 	public class GUITexture : Component
 	{
-		public Texture texture = new Texture2D(128, 64);
+		public Texture texture = new Texture2D();
 		public Rect pixelInset = new Rect(0, 0, 128, 64);
 		public Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
 
@@ -116,17 +116,11 @@ namespace UnityEngine
 
 	public class Texture : Object
 	{
-		public int width;
-		public int height;
 	}
 
+	// blank placeholder art
 	public class Texture2D : Texture
 	{
-		public Texture2D(int width, int height)
-		{
-			this.width = width;
-			this.height = height;
-		}
 	}
 
 	public class Font : Object
