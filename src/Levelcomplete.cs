@@ -219,7 +219,7 @@ public class Levelcomplete : MonoBehaviour
 		
 		goodsscore = (selectlevel.goodscount)*(100);
 		
-		if (_totalSecs > 30 && _totalSecs < 120)
+		if (_totalSecs >= 30 && _totalSecs <= 120)
 		{//2 stars
 			draw2Stars = true;
 		levelscore = 200;

@@ -206,7 +206,7 @@ public class gameWin : MonoBehaviour
 		print("time"+_totalSecs);
 		
 		goodsscore = selectlevel.goodscount * 100;
-		if(_totalSecs > 30 && _totalSecs < 120)
+		if(_totalSecs >= 30 && _totalSecs <= 120)
 		{
 			draw2Stars =true;
 			levelscore = 200;
@@ -266,7 +266,8 @@ public class gameWin : MonoBehaviour
 		{
 			GameObject.Find("ButtonclickSound").audio.Play ();	
 			
-			Loading.levelName="Level"+JControlledCar.currentlevel;
+			selectlevel.goodscount=selectlevel.maxgoods[JControlledCar.currentlevel-1];
+			Loading.levelName="LEVEL"+JControlledCar.currentlevel;
 			Application.LoadLevel("Loading");
 
 		}

@@ -95,6 +95,9 @@ public class menu : MonoBehaviour
 	}
 	void checklogin()
 	{
+		if(GSConfig.isSignG){
+			google.guiTexture.texture=GsignedIn;
+		}
 	}
 	private void authenticationSucceededEvent(string param)
 	{

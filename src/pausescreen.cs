@@ -119,7 +119,7 @@ if(mGamesBtn.GetScreenRect().Contains(position)){
 if (homeBtn.GetScreenRect().Contains(position)){
 GameObject.Find("ButtonclickSound").audio.Play();
 	Time.timeScale=1;
-Application.LoadLevel("Menu");
+Application.LoadLevel("menu");
 if (!mute.mute1) {
 				
 				AudioListener.volume=1;

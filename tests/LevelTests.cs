@@ -78,7 +78,7 @@ public class LevelTests : Scene
 		Tap("mgames");
 		Assert.Contains("more-games page asked for", Printed);
 		Tap("home");
-		Assert.Equal("Menu", Application.loadedLevelName);
+		Assert.Equal("menu", Application.loadedLevelName);
 		JControlledCar.ispaused = true;
 		Time.timeScale = 0;
 		mute.mute1 = false;

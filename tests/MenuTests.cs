@@ -21,7 +21,7 @@ public class MenuTests : Scene
 	}
 
 	[Fact]
-	public void GoogleTapSignsInAndTheResultScreenShowsIt()
+	public void GoogleTapSignsInAndTheScreensShowItFromThenOn()
 	{
 		GSConfig.isSignG = false;
 		Load("menu", typeof(menu));
@@ -31,6 +31,8 @@ public class MenuTests : Scene
 		Load("LevelComplete", typeof(Levelcomplete));
 		Assert.Null(GPGManager.authenticationSucceededEvent);
 		Assert.Same(Script<Levelcomplete>().GsignedIn, Object("google").guiTexture.texture);
+		Load("menu", typeof(menu));
+		Assert.Same(Script<menu>().GsignedIn, Object("Google").guiTexture.texture);
 	}
 }
 

@@ -55,6 +55,7 @@ public class ResultTests : Scene
 
 	[Theory]
 	[InlineData(20, 500, "Gold")]
+	[InlineData(30, 200, "Silver")]
 	[InlineData(150, 100, "Bronze")]
 	public void LevelCompleteMedalFollowsTimeAndKeepsAHigherUnlock(float seconds, int points, string medal)
 	{
@@ -84,6 +85,17 @@ public class ResultTests : Scene
 		Tap("retry");
 		Assert.Equal("Loading", Application.loadedLevelName);
 		HomeMoreGamesAndShare();
+	}
+
+	[Fact]
+	public void GameWonInTwoMinutesIsSilverAndRetryReloadsTheLevelWithItsGoods()
+	{
+		Played(15, 120, 5);
+		Load("gamewin", typeof(gameWin));
+		Assert.Equal(900, PlayerPrefs.GetInt(gameEnum.Score));
+		Tap("retry");
+		Assert.Equal("LEVEL15", Loading.levelName);
+		Assert.Equal(selectlevel.maxgoods[14], selectlevel.goodscount);
 	}
 
 	[Fact]
