@@ -86,7 +86,7 @@ public class Levelcomplete : MonoBehaviour
 		}
 		
 		main_bg = GameObject.Find("MainBG").guiTexture;
-		main_bg.pixelInset = new Rect(0f,0f, (float)Screen.width, (float)Screen.height) ;
+		main_bg.pixelInset = new Rect(0f,0f, Screen.width, Screen.height) ;
 		background = GameObject.Find("BG").guiTexture;
 		background.pixelInset = menu.scaledRect(0, 0,background.gameObject.guiTexture.pixelInset.width, background.gameObject.guiTexture.pixelInset.height) ; 
 		lcbox = GameObject.Find("lcbox").guiTexture;
@@ -213,11 +213,11 @@ public class Levelcomplete : MonoBehaviour
 	void showRating()
 	{
 		#region rating
-		_totalSecs = (Math.Abs(JControlledCar.timeseconds));//time taken to complete
+		_totalSecs = Math.Abs(JControlledCar.timeseconds);//time taken to complete
 		
 		print("min 1 obj there=="+selectlevel.goodscount+"=bonus X 100=");
 		
-		goodsscore = (selectlevel.goodscount)*(100);
+		goodsscore = selectlevel.goodscount*100;
 		
 		if (_totalSecs >= 30 && _totalSecs <= 120)
 		{//2 stars
@@ -305,7 +305,7 @@ public class Levelcomplete : MonoBehaviour
 	 
 			GameObject.Find("ButtonclickSound").audio.Play();
 			nextlevel++;
-			MonoBehaviour.print(JControlledCar.currentlevel+"::===LEVELCOMPLETE"+nextlevel);
+			print(JControlledCar.currentlevel+"::===LEVELCOMPLETE"+nextlevel);
 			
 			selectlevel.goodscount = selectlevel.maxgoods[nextlevel-1];
 			selectlevel.kkmaxtime = selectlevel.kkmaxtimearr[nextlevel-1];
@@ -324,7 +324,7 @@ public class Levelcomplete : MonoBehaviour
 		//share on facebook
 		if(fbShareButton.GetScreenRect().Contains(position))
 		{
-			MonoBehaviour.print("done");
+			print("done");
 			GameConfigs2015.shareNew();
 		}
 	}

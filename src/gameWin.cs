@@ -82,7 +82,7 @@ public class gameWin : MonoBehaviour
 		showRating ();
 		
 		//score code starts
-		PlayerPrefs.SetInt(gameEnum.Score, (PlayerPrefs.GetInt(gameEnum.Score) + levelscore + timebonus + goodsscore));
+		PlayerPrefs.SetInt(gameEnum.Score, PlayerPrefs.GetInt(gameEnum.Score) + levelscore + timebonus + goodsscore);
 		if (unlocklevel > PlayerPrefs.GetInt(gameEnum.LevelsUnlocked))
 		{
 			PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, unlocklevel);
@@ -119,16 +119,16 @@ public class gameWin : MonoBehaviour
 
 		google = GameObject.Find("google").guiTexture;
 		google.transform.position =_initgpos;	
-		google.pixelInset = new Rect(0f, 0f,(int)(Screen.width)/5, (Screen.width)/20);
+		google.pixelInset = new Rect(0f, 0f,Screen.width/5, Screen.width/20);
 
 		star1 = GameObject.Find("1star").guiTexture;
-		star1.pixelInset = new Rect(0f, 0f, (Screen.width) /  2.5f, (int)(Screen.height)/ 5);
+		star1.pixelInset = new Rect(0f, 0f, Screen.width /  2.5f, Screen.height/ 5);
 
 		star2 = GameObject.Find("2star").guiTexture;
-		star2.pixelInset = new Rect(0f, 0f, (Screen.width) /  2.5f, (int)(Screen.height)/ 5);
+		star2.pixelInset = new Rect(0f, 0f, Screen.width /  2.5f, Screen.height/ 5);
 
 		star3 = GameObject.Find("3star").guiTexture;
-		star3.pixelInset = new Rect(0f, 0f, (Screen.width) /  2.5f, (int)(Screen.height)/ 5);
+		star3.pixelInset = new Rect(0f, 0f, Screen.width /  2.5f, Screen.height/ 5);
 
 		iTween.FadeTo(background.gameObject, iTween.Hash("alpha", 1, "time", 0.5,"delay",0, "easetype","easeincubic"));
 		iTween.FadeTo(title.gameObject, iTween.Hash("alpha", 1, "time", 1, "delay", 0.2, "easetype", "easeincubic"));
@@ -187,7 +187,7 @@ public class gameWin : MonoBehaviour
 		if (Input.GetMouseButtonDown(0))
 		{
 			if(!WebViewTest.ismoreGamesShowing)
-			MovementControl((Vector2)Input.mousePosition);
+			MovementControl(Input.mousePosition);
 		}
 		float delayscore =2f;
 		delayscore -=Time.time;

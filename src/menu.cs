@@ -34,10 +34,8 @@ public class menu : MonoBehaviour
 		y = y * Screen.height / customHeight;
 		width = width * Screen.width / customWidth;
 		height = height * Screen.height / customHeight;
-		returnRect = new Rect(x,y,width,height);
-		return returnRect;
+		return new Rect(x,y,width,height);
 	}
-	static Rect returnRect;
 	float y;
 	public Color selectedOverColor;
 	public GUIStyle mgames;
