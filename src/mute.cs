@@ -3,7 +3,7 @@ using UnityEngine;
 public class mute : MonoBehaviour 
 {
 	
-	public static bool mute1;
+	public static bool muted;
 	
 	public Texture2D muteTex;
 	public Texture2D unMuteTex;
@@ -15,14 +15,14 @@ public class mute : MonoBehaviour
 	{
 		if(!WebViewTest.ismoreGamesShowing)
 		{
-			if(!mute1)
+			if(!muted)
 			{
-				mute1 = true;
+				muted = true;
 				AudioListener.volume = 0;
 			}
 			else
 			{
-				mute1 = false;		
+				muted = false;		
 				AudioListener.volume = 1;			
 				GameObject.Find ("ButtonclickSound").audio.Play ();
 			}
@@ -30,7 +30,7 @@ public class mute : MonoBehaviour
 	}
 	
 	void Update () {
-		if(mute1)
+		if(muted)
 		{
 			transform.guiTexture.texture = muteTex;
 		}

@@ -86,7 +86,7 @@ selectlevel.kkmaxtime=selectlevel.kkmaxtimearr[JControlledCar.currentlevel-1];
 
 	Time.timeScale=1;
 
-	if (!mute.mute1) {
+	if (!mute.muted) {
 				GameObject.Find("ButtonclickSound").audio.Play();
 				AudioListener.volume=1;
 			}
@@ -102,7 +102,7 @@ if (closeBtn.GetScreenRect().Contains(position)){
 
 gameObject.SetActive(false);	
 
-	if (!mute.mute1) {
+	if (!mute.muted) {
 				AudioListener.volume=1;
 				GameObject.Find("ButtonclickSound").audio.Play();
 			}
@@ -120,7 +120,7 @@ if (homeBtn.GetScreenRect().Contains(position)){
 GameObject.Find("ButtonclickSound").audio.Play();
 	Time.timeScale=1;
 Application.LoadLevel("menu");
-if (!mute.mute1) {
+if (!mute.muted) {
 				
 				AudioListener.volume=1;
 			}

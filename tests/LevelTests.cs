@@ -49,7 +49,7 @@ public class LevelTests : Scene
 	[Fact]
 	public void TapMutesAndTheNextUnmutesWithTheClickSound()
 	{
-		mute.mute1 = false;
+		mute.muted = false;
 		Load("LEVEL2", typeof(mute));
 		mute button = Script<mute>();
 		Tap("mute");
@@ -68,7 +68,7 @@ public class LevelTests : Scene
 		JControlledCar.currentlevel = 2;
 		selectlevel.goodscount = selectlevel.kkmaxtime = 0;
 		Time.timeScale = 0;
-		JControlledCar.ispaused = JControlledCar.gamepause = mute.mute1 = true;
+		JControlledCar.ispaused = JControlledCar.gamepause = mute.muted = true;
 		Load("LEVEL2", typeof(pausescreen));
 		Tap("retry");
 		Assert.Contains("LoadLevel: LEVEL2", Printed);
@@ -81,7 +81,7 @@ public class LevelTests : Scene
 		Assert.Equal("menu", Application.loadedLevelName);
 		JControlledCar.ispaused = true;
 		Time.timeScale = 0;
-		mute.mute1 = false;
+		mute.muted = false;
 		Tap("close");
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(1, AudioListener.volume);
